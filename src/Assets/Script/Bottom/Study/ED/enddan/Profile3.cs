@@ -1,0 +1,93 @@
+using UnityEngine;
+using System.Collections;
+using MyLib;
+
+public class Profile3 : StgBase
+{
+    #region Unity固有メソッド
+    protected override void AwakeStg()
+    {
+
+    }
+
+    protected override void StartStg()
+    {
+        AudioManager.instance._ALLSoundStop();  //全ての音を止める
+
+        //使うサウンドの宣言
+        AudioManager.instance._SetData("bgm_chara3", enumSoundType.BGM, false, 1.0f, true);
+        //基準となるGameObjectを持ってくる
+        iNowBg = 16;
+        setObjBaseBg16();
+        setObjOpteBg16();
+
+        GC_GameManager.goHeader.SetActive(false);
+
+        setProfileCsvData();
+
+        StartCoroutine("scFirstAction");
+    }
+
+    /// <summary>
+    /// 演出開始
+    /// </summary>
+    /// <returns>The first action.</returns>
+    private IEnumerator scFirstAction()
+    {
+        //表示完了まで演出待ち
+        yield return new WaitForSeconds(2.0f);
+        //BGM始動
+        setBGM("bgm_chara3");
+
+        //会話開始
+        ctrlTalk(1, 0, true, true);
+        yield break;
+    }
+    #endregion
+
+    #region オーバーライド
+    //困惑の一服の描画
+    protected override void setObjOpteBg16()
+    {
+        this.goBg.transform.Find("toBg11").gameObject.SetActive(false);
+    }
+
+    protected override void setEndTalkOption(string[] strArrArg)
+    {
+        StartCoroutine("scAutoFadeMoveTalk", strArrArg);
+        switch (strArrArg[0].ToString())
+        {   //もし会話IDが1で会話終了してたら
+            case "1":
+                bEndFooterMenuLock = true;
+                AppManager.instance.bProfileFlg = false;
+                nextSceneNoSound(new string[] { "Gallery" });
+                break;
+        }
+        if (goStill != null)
+        {
+            Destroy(goStill);
+            goStill = null;
+        }
+        if (GC_GameManager.goFullBody.activeSelf)
+        {
+            GC_GameManager.goFullBody.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// マスクを元に戻す
+    /// </summary>
+    private void setMaskOn()
+    {
+        if (!bEndFooterMenuLock) GC_GameManager.goMask.SetActive(false);
+    }
+
+    private IEnumerator scBloodEffect()
+    {
+        setBottomObj("Effect/bloodEffect", ref this.goEffect);
+        this.goEffect.transform.Find("bloodEffect").gameObject.SetActive(true);
+        yield return new WaitForSeconds(2);
+        base.StartCoroutine("showLogoTitle");
+    }
+    #endregion
+}
