@@ -971,7 +971,7 @@ public class StgBase : MonoBehaviour
 		/// <param name="iTalkNo">CSVファイルのDicごとのトーク番号（0～x行目)</param>
 		/// <param name="bTypeWriterOn">タイプライターを起動するかどうか：このメソッドがデフォで代わりに使えば動作する</param>
 		/// <param name="bTalkFlg">セリフを表示するかどうか内部的な　>> 別のシーンへ遷移するとき</param>
-		protected void ctrlTalk( int iDicNo, int iTalkNo, bool bTypeWriterOn , bool bTalkFlg )
+		protected void ctrlTalk( int iDicNo, int iTalkNo = 0, bool bTypeWriterOn = true, bool bTalkFlg = true )
 		{
 			GC_GameManager.goTap.GetComponent<UISprite> ().spriteName = "tap";
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Extension;
 using System;
-using UnityEngine.UI;
 
 namespace CompleteProject
 {

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Mine;
 using MyLib;
 
 public class Stg3 : StgBase {
