@@ -86,8 +86,8 @@ public static class Host
 		gm.goEXP.GetComponent<UISprite>().fillAmount = 0f;
 
 		gm.goFooter = ui("Footer", true);
-		gm.goLeft = ui("Left", false, gm.goFooter);
-		gm.goRight = ui("Right", false, gm.goFooter);
+		gm.goLeft = ui("Left", true, gm.goFooter);
+		gm.goRight = ui("Right", true, gm.goFooter);
 		gm.goKey = ui("Key", false, gm.goFooter);
 
 		gm.goTalkCommon = ui("TalkCommon", false);
