@@ -14,7 +14,9 @@ public class UISprite : UIWidget
 {
 	public string spriteName = "";
 	public UIAtlas atlas;
-	public float fillAmount;
+	float fFill;
+	/// <summary>The share of the sprite shown: NGUI keeps it from 0 to 1.</summary>
+	public float fillAmount { get { return fFill; } set { fFill = System.Math.Max(0f, System.Math.Min(1f, value)); } }
 	public void MakePixelPerfect() { }
 }
 
