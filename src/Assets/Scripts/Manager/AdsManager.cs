@@ -16,12 +16,14 @@ public class AdsManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 広告を出すかどうか：出さないならバナーを消す
+	/// 広告を出すかどうか：出さないならバナーとネイティブ広告を消す
 	/// </summary>
 	public void Set_AdsView(bool bView)
 	{
 		bAdsView = bView;
 		if(!bAdsView){ ctrlShowBanner(MyAdMob.EnumBannerPos.Both, false); }
+		GameObject goNativeAd = GameObject.Find("NativeAd");
+		if(!bAdsView && goNativeAd != null){ goNativeAd.SetActive(false); }
 	}
 
 	public void ctrlShowBanner(MyAdMob.EnumBannerPos ePos, bool bShow)

@@ -27,6 +27,14 @@ public class AppManager : MonoBehaviour
 		instance = this;
 	}
 
+	void Start()
+	{
+		// 購入済みの課金を反映
+		bkakinSkipBtn = PPManager.instance.getPPPurchase("skipactive") == "1" || PPManager.instance.getPPPurchase("allactive") == "1";
+		bkakinNoAd = PPManager.instance.getPPPurchase("noadactive") == "1" || PPManager.instance.getPPPurchase("allactive") == "1";
+		AdsManager.instance.Set_AdsView(!bkakinNoAd);
+	}
+
 	/// <summary>
 	/// シーン移動
 	/// </summary>
