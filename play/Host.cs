@@ -20,6 +20,8 @@ public static class Host
 		PlayerPrefs.reload();
 		iErrorsShown = 0;
 		Engine.sceneBuilder = buildScene;
+		// a start is a new process: PurchaseM's store (kept in a static) is not started yet
+		typeof(PurchaseM).GetField("m_StoreController", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 
 		int iNum = 0;
 		if (args.Length < 1 || (args[0] != "epilogue" && (args.Length < 2 || !int.TryParse(args[1], out iNum))))
@@ -215,6 +217,7 @@ public static class Host
 			lines.Add("shown: bottom: " + names(gm.goBottomObj) + " | middle: " + names(gm.goMiddleObj) + " | top: " + names(gm.goTopObj));
 			if (stg != null) { lines.Add("items: " + (stg.listStrItem.Count == 0 ? "-" : string.Join(", ", stg.listStrItem))); }
 			lines.Add("gauge: " + gm.goEXP.GetComponent<UISprite>().fillAmount.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			lines.Add("ads: " + string.Join(", ", new[] { gm.goNativeAd.activeInHierarchy ? "native ad" : null, AdNetwork.Ads.bTopBanner ? "top banner" : null, AdNetwork.Ads.bBottomBanner ? "bottom banner" : null }.Where(s => s != null).DefaultIfEmpty("-")));
 			string[] buttons = Scene.all().Where(go => go.activeInHierarchy && go.TryGetComponent(out MyBtn _)).Select(go => go.name).ToArray();
 			lines.Add("buttons: " + (buttons.Length == 0 ? "-" : string.Join(", ", buttons)) + (blocked() ? " (input blocked)" : ""));
 		}
