@@ -18,6 +18,11 @@ public class PPManager : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
+
+		// ゲームが読むだけで作らない値：無いセーブに初期値を入れる
+		if(!PlayerPrefs.HasKey("ArchiveItem")){ PlayerPrefs.SetString("ArchiveItem", "000000"); }
+		if(!PlayerPrefs.HasKey("Vibe")){ PlayerPrefs.SetString("Vibe", "ON"); }
+		PlayerPrefs.Save();
 	}
 
 	public void setPP(string strKey, int iValue)
