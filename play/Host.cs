@@ -26,6 +26,11 @@ public static class Host
 		{
 			return "usage: stage N | ending N | profile N | epilogue";
 		}
+		string strClear = PlayerPrefs.GetString("ClearEndingNum");
+		if (args[0] == "ending" && (iNum < 1 || iNum > strClear.Length || strClear[iNum - 1] != '1'))
+		{
+			return "refused: ending " + iNum + " has not been reached yet (the gallery offers only endings already reached)";
+		}
 
 		foreach (Type tManager in new[] { typeof(AppManager), typeof(AudioManager), typeof(PPManager), typeof(AdsManager), typeof(PurchaseM) })
 		{
