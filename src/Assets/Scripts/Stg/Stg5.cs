@@ -462,7 +462,7 @@ public class Stg5 : StgBase
 
     public void setYarisugosu()
     {
-        StartCoroutine("scYarisugosu1");
+        StartCoroutine("scYarisugosu");
     }
 
     private void setMaskOn()

@@ -251,7 +251,7 @@ public class Stg4 : StgBase
 
     public void setYarisugosu()
     {
-        StartCoroutine("scYarisugosu1");
+        StartCoroutine("scYarisugosu");
     }
 
 
