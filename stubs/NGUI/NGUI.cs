@@ -14,7 +14,9 @@ public class UISprite : UIWidget
 {
 	public string spriteName = "";
 	public UIAtlas atlas;
-	public float fillAmount;
+	float fFill;
+	/// <summary>As in NGUI, kept in the 0-1 range.</summary>
+	public float fillAmount { get { return fFill; } set { fFill = System.Math.Clamp(value, 0f, 1f); } }
 	public void MakePixelPerfect() { }
 }
 
