@@ -682,7 +682,7 @@ public class Stg6 : StgBase {
     //やりすごすコールバック
     public void setYarisugosu() {
 
-        StartCoroutine("scYarisugosu1");
+        StartCoroutine("scYarisugosu");
     }
 
     //マスクをかけるか
