@@ -376,7 +376,7 @@ public class Stg7 : StgBase {
     }
 
     public void setYarisugosu() {
-        this.StartCoroutine("scYarisugosu1");
+        this.StartCoroutine("scYarisugosu");
     }
 
     private void setMaskOn() {
