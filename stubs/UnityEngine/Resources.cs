@@ -38,8 +38,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// An asset by path, case-insensitive: a text file is a TextAsset; a placeholder (.prefab) a blank prefab
-		/// with the asset's own name and the tag its "tag:" line gives; a path with no file a blank prefab named
-		/// by its last part (missing art).
+		/// with the asset's own name, the tag its "tag:" line gives and the children its "inactive:" lines name
+		/// starting inactive; a path with no file a blank prefab named by its last part (missing art).
 		/// </summary>
 		public static Object Load(string path)
 		{
@@ -50,6 +50,10 @@ namespace UnityEngine
 				foreach (string line in File.ReadAllLines(file).Where(l => l.StartsWith("tag:")))
 				{
 					prefab.tag = line.Substring(4).Trim();
+				}
+				foreach (string line in File.ReadAllLines(file).Where(l => l.StartsWith("inactive:")))
+				{
+					prefab.transform.Find(line.Substring(9).Trim()).gameObject.SetActive(false);
 				}
 				return prefab;
 			}
