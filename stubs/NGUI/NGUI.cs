@@ -15,8 +15,8 @@ public class UISprite : UIWidget
 	public string spriteName = "";
 	public UIAtlas atlas;
 	float fFill;
-	/// <summary>The share of the sprite shown: NGUI keeps it from 0 to 1.</summary>
-	public float fillAmount { get { return fFill; } set { fFill = System.Math.Max(0f, System.Math.Min(1f, value)); } }
+	/// <summary>As in NGUI, kept in the 0-1 range.</summary>
+	public float fillAmount { get { return fFill; } set { fFill = System.Math.Clamp(value, 0f, 1f); } }
 	public void MakePixelPerfect() { }
 }
 
