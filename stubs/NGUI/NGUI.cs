@@ -35,9 +35,8 @@ public class UISpriteAnimation : MonoBehaviour
 public class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
-	public bool bReversed;
 	public void ResetToBeginning() { }
-	public void PlayReverse() { bReversed = true; enabled = true; }
+	public void PlayReverse() { enabled = true; }
 }
 
 public class TweenAlpha : UITweener { }

@@ -15,7 +15,6 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return goOwner; } }
 		public Transform transform { get { return goOwner.transform; } }
-		public string tag { get { return goOwner.tag; } set { goOwner.tag = value; } }
 
 		public T GetComponent<T>() where T : class { return goOwner.GetComponent<T>(); }
 
@@ -34,11 +33,8 @@ namespace UnityEngine
 			Component c = (Component)MemberwiseClone();
 			c.bAwoken = false;
 			c.attach(go);
-			c.afterClone();
 			return c;
 		}
-
-		internal virtual void afterClone() { }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -95,8 +91,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-
-		internal override void afterClone() { }
 	}
 
 	public class Behaviour : Component
@@ -111,15 +105,14 @@ namespace UnityEngine
 	public class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal object current;
+		internal readonly IEnumerator routine;
 		internal double dWaitUntil;
 		internal bool bDone;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			stack.Push(routine);
+			this.routine = routine;
 		}
 	}
 
@@ -165,17 +158,10 @@ namespace UnityEngine
 			return StartCoroutine(routine);
 		}
 
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in Engine.listCoroutines.Where(c => c.owner == this)) { co.bDone = true; }
-		}
-
 		public void Invoke(string methodName, float time)
 		{
 			Engine.listInvokes.Add(new Engine.Invocation { owner = this, strMethod = methodName, dAt = Engine.dTime + time });
 		}
-
-		public void CancelInvoke() { Engine.listInvokes.RemoveAll(i => i.owner == this); }
 
 		// ---- engine side ----
 

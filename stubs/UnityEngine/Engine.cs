@@ -74,8 +74,7 @@ namespace UnityEngine
 			foreach (Coroutine co in listCoroutines.ToArray())
 			{
 				if (co.bDone) { continue; }
-				if (co.current is WaitForSeconds && co.dWaitUntil > dTime + 1e-6) { continue; }
-				if (co.current is Coroutine inner && !inner.bDone) { continue; }
+				if (co.dWaitUntil > dTime + 1e-6) { continue; }
 				step(co);
 			}
 			listCoroutines.RemoveAll(c => c.bDone);
@@ -101,31 +100,20 @@ namespace UnityEngine
 		{
 			// a coroutine ends with its behaviour, or when its object is made inactive
 			if (co.owner.bDestroyed || !co.owner.gameObject.activeInHierarchy) { co.bDone = true; return; }
-			while (co.stack.Count > 0)
+			try { co.bDone = !co.routine.MoveNext(); }
+			catch (Exception ex)
 			{
-				IEnumerator e = co.stack.Peek();
-				bool bMore;
-				try { bMore = e.MoveNext(); }
-				catch (Exception ex)
-				{
-					Debug.LogException(ex);
-					co.bDone = true;
-					return;
-				}
-				if (!bMore) { co.stack.Pop(); continue; }
-				object cur = e.Current;
-				if (cur is IEnumerator nested) { co.stack.Push(nested); continue; }
-				co.current = cur;
-				if (cur is WaitForSeconds w) { co.dWaitUntil = dTime + w.fSeconds; }
+				Debug.LogException(ex);
+				co.bDone = true;
 				return;
 			}
-			co.bDone = true;
+			// WaitForSeconds waits in game time; anything else (null) waits for the next frame
+			co.dWaitUntil = co.routine.Current is WaitForSeconds w ? dTime + w.fSeconds : 0;
 		}
 	}
 
 	public static class Time
 	{
 		public static float deltaTime { get { return Engine.fFrame; } }
-		public static float time { get { return (float)Engine.dTime; } }
 	}
 }
