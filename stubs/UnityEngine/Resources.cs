@@ -47,13 +47,10 @@ namespace UnityEngine
 			{
 				if (Path.GetExtension(file) != ".prefab") { return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileNameWithoutExtension(file) }; }
 				GameObject prefab = blankPrefab(Path.GetFileNameWithoutExtension(file));
-				foreach (string line in File.ReadAllLines(file).Where(l => l.StartsWith("tag:")))
+				foreach (string line in File.ReadAllLines(file))
 				{
-					prefab.tag = line.Substring(4).Trim();
-				}
-				foreach (string line in File.ReadAllLines(file).Where(l => l.StartsWith("inactive:")))
-				{
-					prefab.transform.Find(line.Substring(9).Trim()).gameObject.SetActive(false);
+					if (line.StartsWith("tag:")) { prefab.tag = line.Substring(4).Trim(); }
+					if (line.StartsWith("inactive:")) { prefab.transform.Find(line.Substring(9).Trim()).gameObject.SetActive(false); }
 				}
 				return prefab;
 			}
