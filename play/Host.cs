@@ -115,6 +115,8 @@ public static class Host
 		tt.fNormalSpeedText = 0.02f;
 		tt.fLowSpeedText = 0.05f;
 		tt.fIntervalQ = tt.fNormalSpeedText;
+		tt.strMessageText = "";
+		tt.strViewText = "";
 
 		gm.goFullBody = ui("FullBody", false);
 		gm.goFace = ui("Face", true, gm.goFullBody);

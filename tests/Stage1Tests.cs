@@ -40,6 +40,14 @@ public class Stage1Tests : GameTest
 	}
 
 	[Fact]
+	public void aTalkOpenedBeforeTalk1HasTyped_logsNoError()
+	{
+		boot("stage", "1");
+		run("wait 5.5", "send SceneManager ctrlGetItem item1", "wait 3");
+		noErrors();
+	}
+
+	[Fact]
 	public void combiningItems1And2_leavesItem3AloneInTheBox()
 	{
 		boot("stage", "1");
