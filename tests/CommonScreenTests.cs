@@ -39,6 +39,20 @@ public class CommonScreenTests : GameTest
 	}
 
 	[Fact]
+	public void help_reopenedAfterClosingOnPage2_turnsAllItsPagesAgain()
+	{
+		boot("stage", "1");
+		run("wait 8", "send SceneManager showHelpPopUp", "send SceneManager setNextHelp", "send SceneManager closeHelpPopUp", "wait 2", "send SceneManager showHelpPopUp");
+		foreach (string strPage in new[] { "help2", "help3", "help4" })
+		{
+			run("send SceneManager setNextHelp");
+			Assert.Equal(strPage, sprite("help(Clone)"));
+		}
+		run("send SceneManager setNextHelp");
+		Assert.Null(GameObject.Find("help(Clone)"));
+	}
+
+	[Fact]
 	public void menu_vibeTogglesOffAndOnAndIsSaved_andClosingTwiceIsHarmless()
 	{
 		boot("stage", "1");

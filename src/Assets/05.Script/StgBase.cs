@@ -864,6 +864,7 @@ public class StgBase : MonoBehaviour
 			GameObject goTarget = GameObject.Find("help(Clone)");
 			Destroy(goTarget);
 			goTarget = null;
+			iHelpCounter = 1;
 			GC_GameManager.goAllNotActive.SetActive(true);
 			StartCoroutine("scCloseHelpPopUp",0.5f);
 
