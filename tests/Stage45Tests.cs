@@ -90,13 +90,14 @@ public class Stage45Tests : GameTest
 	}
 
 	[Theory]
-	[InlineData("4")]
-	[InlineData("5")]
-	public void theYarisugosuButton_showsTheGuardAndLowersTheFearGauge(string strStage)
+	[InlineData("4", 0.32f)]
+	[InlineData("5", 0.32f)]
+	[InlineData("4", 0.5f)]	// a fifth of it is 0.1, three characters
+	public void theYarisugosuButton_showsTheGuardAndLowersTheFearGauge(string strStage, float fGauge)
 	{
 		start(strStage);
 		play("send SceneManager moveView 2");
-		gm.goEXP.GetComponent<UISprite>().fillAmount = 0.32f;
+		gm.goEXP.GetComponent<UISprite>().fillAmount = fGauge;
 		run("send SceneManager setYarisugosu");
 		Engine.run(1.5f);
 		Assert.True(GameObject.Find("kansyu").activeSelf);

@@ -2912,7 +2912,7 @@ public class StgBase : MonoBehaviour
 			}
 				
 			float tmpProcessedPower = setValueRounding(tmpPower);
-			if(tmpPower.ToString().Length > 3)	
+			if(tmpPower > 0f)	
 			{
 				for(int i = 0; i <5; i++)
 				{
