@@ -96,6 +96,6 @@ public class TypingText : MonoBehaviour
 					bAnimeStart = false;
 			}
 		}
-		Invoke("textshow", fIntervalQ);	// 一定時間毎に表示
+		Invoke("textshow", Time.deltaTime);	// 毎フレーム時間を足し、一定時間毎に表示
 	}
 }
