@@ -1141,7 +1141,7 @@ public class Stg6 : StgBase {
                 setItemBox();
             }
             //カギ２を持っている状態だったら
-            else if( bOpenMizo) {
+            else if( bOpenMizo && !bItem4Use) {
 
                 AudioManager.instance._Play("button");
                 ctrlTalk(53,0,true,true);
