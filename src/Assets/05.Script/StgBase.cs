@@ -1271,7 +1271,7 @@ public class StgBase : MonoBehaviour
 
 			yield return new WaitForSeconds(4.0f);
 			if(!AppManager.instance.bkakinNoAd){GC_GameManager.goNativeAd.SetActive(false);}
-			if( PPManager.instance.iClearStgNum < AppManager.instance.iChallengeStgNum ){ PPManager.instance.setPP("ClearStgNum" , AppManager.instance.iChallengeStgNum); }
+			if( PPManager.instance.iClearStgNum > 0 && PPManager.instance.iClearStgNum < AppManager.instance.iChallengeStgNum ){ PPManager.instance.setPP("ClearStgNum" , AppManager.instance.iChallengeStgNum); }
 			else if(PPManager.instance.iClearStgNum == 0){PPManager.instance.setPP("ClearStgNum" , AppManager.instance.iChallengeStgNum); PlayerPrefs.SetInt("FirstClear",1);}
 
 			AppManager.instance.strLoadScene = "Result";
