@@ -2512,8 +2512,8 @@ public class StgBase : MonoBehaviour
 			if( strFadeType != "")
 			{
 				bEndFooterMenuLock = true;
-				setMiddleObj("Common/FadeInOut"+ float.Parse(strFadeType));
-				yield return new WaitForSeconds( float.Parse(strFadeType) );
+				setMiddleObj("Common/FadeInOut"+ float.Parse(strFadeType, System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture));
+				yield return new WaitForSeconds( float.Parse(strFadeType, System.Globalization.CultureInfo.InvariantCulture) );
 				if(goStill != null)
 				{
 					Destroy(goStill);
@@ -2544,7 +2544,7 @@ public class StgBase : MonoBehaviour
 				{
 					Debug.Log("strJumpTalk >> " + strJumpTalk);
 					scAutoFadeMoveTalkOpt(int.Parse(strJumpTalk));
-					yield return new WaitForSeconds( float.Parse(strFadeType) );
+					yield return new WaitForSeconds( float.Parse(strFadeType, System.Globalization.CultureInfo.InvariantCulture) );
 					ctrlTalk(int.Parse( strJumpTalk ) , 0 , true , true);
 				}
 			}
@@ -2891,7 +2891,7 @@ public class StgBase : MonoBehaviour
 			if(GC_GameManager.goAdButton.activeSelf){GC_GameManager.goAdButton.SetActive(false);}
 			else if(GC_GameManager.goAdButton2.activeSelf){GC_GameManager.goAdButton2.SetActive(false);}
 			else if(GC_GameManager.goAdButton3.activeSelf){GC_GameManager.goAdButton3.SetActive(false);}
-			float tmpNum = float.Parse( strRecoveryPower[0] );
+			float tmpNum = float.Parse( strRecoveryPower[0], System.Globalization.CultureInfo.InvariantCulture );
 			StartCoroutine("scPowerRecovery" , tmpNum);
 		}
 
