@@ -2568,7 +2568,7 @@ public class StgBase : MonoBehaviour
 		{
 			if(listStrBackLog.Count > 10)
 			{
-				for(int i = 0;i < listStrBackLog.Count;i++){listStrBackLog.RemoveAt(0);if(listStrBackLog.Count == 10 ){break;}}
+				for(int i = 0;i < listStrBackLog.Count;){listStrBackLog.RemoveAt(0);if(listStrBackLog.Count == 10 ){break;}}
 			}
 		}
 		protected void resetStandChara()
