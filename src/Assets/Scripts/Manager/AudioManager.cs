@@ -10,6 +10,7 @@ public class AudioManager : MonoBehaviour
 	public static AudioManager instance;
 
 	private	Dictionary<string, AudioSource>	dicSound = new Dictionary<string, AudioSource>();
+	private	Dictionary<AudioSource, float>	dicFadeVolume = new Dictionary<AudioSource, float>();	// フェード中の音と元の音量
 
 	void Awake()
 	{
@@ -57,6 +58,8 @@ public class AudioManager : MonoBehaviour
 	public void _Play(string strName)
 	{
 		AudioSource asTarget = getSound(strName);
+		float fVolume;
+		if(asTarget != null && dicFadeVolume.TryGetValue(asTarget, out fVolume)){ dicFadeVolume.Remove(asTarget); asTarget.volume = fVolume; }	// フェードをやめて元の音量で鳴らす
 		if(asTarget != null){ asTarget.Play(); }
 	}
 
@@ -98,12 +101,15 @@ public class AudioManager : MonoBehaviour
 
 	private IEnumerator scFadeOut(AudioSource asTarget, float fTime)
 	{
+		if(dicFadeVolume.ContainsKey(asTarget)){ yield break; }	// もうフェード中
 		float fStartVolume = asTarget.volume;
-		for(float fPassed = 0; fPassed < fTime; fPassed += Time.deltaTime)
+		dicFadeVolume.Add(asTarget, fStartVolume);
+		for(float fPassed = 0; fPassed < fTime && dicFadeVolume.ContainsKey(asTarget); fPassed += Time.deltaTime)
 		{
 			asTarget.volume = fStartVolume * (1 - fPassed / fTime);
 			yield return null;
 		}
+		if(!dicFadeVolume.Remove(asTarget)){ yield break; }	// 鳴らし直した：止めない
 		asTarget.Stop();
 		asTarget.volume = fStartVolume;
 	}
