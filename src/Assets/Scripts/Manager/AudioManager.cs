@@ -58,9 +58,10 @@ public class AudioManager : MonoBehaviour
 	public void _Play(string strName)
 	{
 		AudioSource asTarget = getSound(strName);
+		if(asTarget == null){ return; }
 		float fVolume;
-		if(asTarget != null && dicFadeVolume.TryGetValue(asTarget, out fVolume)){ dicFadeVolume.Remove(asTarget); asTarget.volume = fVolume; }	// フェードをやめて元の音量で鳴らす
-		if(asTarget != null){ asTarget.Play(); }
+		if(dicFadeVolume.TryGetValue(asTarget, out fVolume)){ dicFadeVolume.Remove(asTarget); asTarget.volume = fVolume; }	// フェードをやめて元の音量で鳴らす
+		asTarget.Play();
 	}
 
 	public void _Stop(string strName)
