@@ -841,16 +841,16 @@ public class StgBase : MonoBehaviour
 			return tmpPower;
 		}
 
-		protected virtual void setBgCollider(string[] strArrAgs){}
+		protected virtual void setBgCollider(string[] strArrArgs){}
 		#endregion
 
 
 		/// <summary>
 		/// Popクローズ：共通
 		/// </summary>
-		public void closePopUp(string[] strArrAgs)
+		public void closePopUp(string[] strArrArgs)
 		{
-			GameObject goTarget = GameObject.Find(strArrAgs[0].ToString()).transform.parent.gameObject;
+			GameObject goTarget = GameObject.Find(strArrArgs[0].ToString()).transform.parent.gameObject;
 			Destroy(goTarget);
 		}
 
@@ -1598,38 +1598,38 @@ public class StgBase : MonoBehaviour
 		/// <summary>
 		/// アイテム選択
 		/// </summary>
-		public void selectItem( string[] strArrAfgs )
+		public void selectItem( string[] strArrArgs )
 		{
 			tmpNull();
 			if(bTalkingFlg){return;}
 
 			//1度目のクリック
-			if( isFirstClickItem( strArrAfgs[0].ToString() ) ){ AudioManager.instance._Play("itemselect"); return; }
+			if( isFirstClickItem( strArrArgs[0].ToString() ) ){ AudioManager.instance._Play("itemselect"); return; }
 
 
 			//2回目違うアイテム
-			if( isSecondClickDiffItem( strArrAfgs[0].ToString() ) ){ AudioManager.instance._Play("itemselect"); return; }
+			if( isSecondClickDiffItem( strArrArgs[0].ToString() ) ){ AudioManager.instance._Play("itemselect"); return; }
 
 
 			//2回目同じアイテム
-			if( isSecondClickSameItem( strArrAfgs[0].ToString() ) ){
+			if( isSecondClickSameItem( strArrArgs[0].ToString() ) ){
 				GC_GameManager.goTap.GetComponent<UISprite>().spriteName = "play_zoomback";
 				AudioManager.instance._Play("itemselect");return; }
 
 
 
 			//1度目のクリック
-			if( isZmFirstClickItem( strArrAfgs[0].ToString() ) ){ AudioManager.instance._Play("itemselect"); return; }
+			if( isZmFirstClickItem( strArrArgs[0].ToString() ) ){ AudioManager.instance._Play("itemselect"); return; }
 
 
 			//ズームを出しつつアイテムクリックで違うアイテム
-			if( isZmSecondClickDiffItem( strArrAfgs[0].ToString() ) ){
+			if( isZmSecondClickDiffItem( strArrArgs[0].ToString() ) ){
 				GC_GameManager.goTap.GetComponent<UISprite>().spriteName = "play_zoomback";
 				AudioManager.instance._Play("itemselect");return; }
 
 
 			//ズームを出しつつ同じアイテムをクリック
-			if( isZmSecondClickSameItem( strArrAfgs[0].ToString() ) ){AudioManager.instance._Play("itemselect"); 
+			if( isZmSecondClickSameItem( strArrArgs[0].ToString() ) ){AudioManager.instance._Play("itemselect"); 
 				
 				return;}
 		}
@@ -1814,12 +1814,12 @@ public class StgBase : MonoBehaviour
 		/// <summary>
 		/// アイテム取得
 		/// </summary>
-		protected virtual void ctrlGetItem(string[] strArrAtgs)
+		protected virtual void ctrlGetItem(string[] strArrArgs)
 		{
 			AudioManager.instance._Play("item");
-			setItemTalkCommon(strArrAtgs[0]);
+			setItemTalkCommon(strArrArgs[0]);
 
-			switch( strArrAtgs[ 0 ].ToString() )
+			switch( strArrArgs[ 0 ].ToString() )
 			{
 				case "item1":
 					GC_ItemManager.setZmItem( "item1" );
@@ -3522,7 +3522,7 @@ public class StgBase : MonoBehaviour
 
 	private bool bSkipflg;//追加
 
-	private TweenPosition twsTmptwpItem;
+	private TweenPosition twpItem;
 	private TweenAlpha twaItem;
 
 	//----ここまで
