@@ -831,14 +831,9 @@ public class StgBase : MonoBehaviour
 				GC_GameManager.goAllNotActive.SetActive(false);
 			}
 		}
-		private float setValueRounding(float tmpPower)
+		private float setValueRounding(float fPower)
 		{
-			float tmpNum = tmpPower;
-			double dbTmpTarget = (double)tmpNum;
-			double dbTmpProcess = System.Math.Round (dbTmpTarget, 4);
-
-			tmpPower = (float)dbTmpProcess;
-			return tmpPower;
+			return (float)System.Math.Round (fPower, 4);
 		}
 
 		protected virtual void setBgCollider(string[] strArrArgs){}
@@ -1587,11 +1582,9 @@ public class StgBase : MonoBehaviour
 		/// <param name="iconNum">アイコンの枠の位置</param>
 		protected void setItem( string iconName, int iconNum )
 		{
-			Vector3 vec3TmpPos = new Vector3( GC_ItemManager.v3ArrIconPosition[ iconNum ].x , GC_ItemManager.v3ArrIconPosition[ iconNum ].y , GC_ItemManager.v3ArrIconPosition[ iconNum ].z );
-			
 			goItem = MyMethod.setInstantiate( "Item/" + iconName + "icon" );
 			MyMethod.setParrent( ref goItem , ref GC_GameManager.goTopObj );
-			MyMethod.setLocalPosition( ref goItem, vec3TmpPos);
+			MyMethod.setLocalPosition( ref goItem, GC_ItemManager.v3ArrIconPosition[ iconNum ]);
 			MyMethod.setLocalScale(ref goItem , Vector3.one);
 		}
 
@@ -2007,10 +2000,8 @@ public class StgBase : MonoBehaviour
 				aChars 				= PlayerPrefs.GetString(sKeyName).ToCharArray();
 				aChars[iCharaNo] 	= '1';
 
-				var sTmp = new string( aChars );
-				PlayerPrefs.SetString(sKeyName, sTmp );
+				PlayerPrefs.SetString(sKeyName, new string( aChars ) );
 				PlayerPrefs.Save();
-				sTmp = null;
 			}
 		}
 
@@ -2840,11 +2831,7 @@ public class StgBase : MonoBehaviour
 		{
 			if( fPower.ToString().Length > 4)
 			{
-				float tmpNum = fPower;
-				double dbTmpTarget = (double)tmpNum;
-				double dbTmpProcess = System.Math.Round (dbTmpTarget, 4);
-
-				fPower = (float)dbTmpProcess;
+				fPower = (float)System.Math.Round (fPower, 4);
 				GC_GameManager.goEXP.GetComponent<UISprite>().fillAmount = fPower;
 			}
 		
