@@ -121,7 +121,7 @@ public class StgBase : MonoBehaviour
 	#region << ビュー移動 >>
 
 		/// <summary>
-		/// ビュー移動：フォーアービュー：フェードイン配置だったらインクリメント
+		/// ビュー移動：フェードイン配置だったらインクリメント
 		/// </summary>
 		protected void moveView(string[] strArrArg)
 		{
@@ -1550,7 +1550,7 @@ public class StgBase : MonoBehaviour
 	#region << アイテム個別メソッド >>
 
 		/// <summary>
-		/// アイテムブックス
+		/// アイテムボックス
 		/// </summary>
 		protected void setItemBox()
 		{
@@ -1990,7 +1990,7 @@ public class StgBase : MonoBehaviour
 		}
 
 		/// <summary>
-		/// インバーススプリクを記録する
+		/// フラグ文字列の指定した桁を1にして記録する
 		/// </summary>
 		public void upDateStringPrefs( string sKeyName , int iCharaNo , int iStrNo )
 		{
@@ -2381,7 +2381,7 @@ public class StgBase : MonoBehaviour
 		}
 
 		/// <summary>
-		/// アイテム名のURLをバタンをアクションあり
+		/// TweenScaleを最初から再生する
 		/// </summary>
 		private void setTws( GameObject goTarget )
 		{
@@ -2656,7 +2656,7 @@ public class StgBase : MonoBehaviour
 
 		#region GAMEOVER 
 		/// <summary>
-		/// ゲームオフパネル（）
+		/// ゲームオーバーパネル
 		/// </summary>
 		protected IEnumerator setPopUp ( string strPopMessage )
 		{
@@ -3387,7 +3387,7 @@ public class StgBase : MonoBehaviour
 	public	string[,]	strCommonTmpLoadText;
 
 	/// <summary>
-	///適ヤーファンタムエンジンスクリプト
+	///タイプライター（TypingText）スクリプト
 	/// </summary>
 	public	TypingText	ttTypingText;
 	#endregion
