@@ -10,11 +10,6 @@ public class Stg5 : StgBase
     public bool bChara2TalkComp = false;
     public bool bChara3TalkComp = false;
 
-    private static System.Collections.Generic.Dictionary<string, int> wr;
-    private static System.Collections.Generic.Dictionary<string, int> ws;
-    private static System.Collections.Generic.Dictionary<string, int> wt;
-
-
     #region 専用定義
 
     public Stg5()

@@ -253,7 +253,7 @@ public class Stg6 : StgBase {
 
         StartCoroutine("scAutoFadeMoveTalk",strArrArg);
 
-        switch ((string)strArrArg[0])
+        switch (strArrArg[0])
         {
             case "34" :
 
@@ -551,7 +551,7 @@ public class Stg6 : StgBase {
         //ルートを見えなくする
         GC_GameManager.goAllNotActive.SetActive(true);
 
-		switch (((object[])strArrArgs)[0].ToString()) {
+		switch (strArrArgs[0].ToString()) {
 		case "28":
 			if (goQuestionMenu.transform.Find ("Ans2").gameObject.activeSelf) {
 				goQuestionMenu.transform.Find ("Ans2").gameObject.GetComponent<TweenAlpha> ().enabled = true;
@@ -634,7 +634,7 @@ public class Stg6 : StgBase {
         //ルートを見えるようにする
         GC_GameManager.goAllNotActive.SetActive(false);
 
-		ctrlTalk (int.Parse(((object[])strArrArgs)[0].ToString()), 0, true, true);
+		ctrlTalk (int.Parse(strArrArgs[0].ToString()), 0, true, true);
 	}
 
     protected override void setGameOverTalk() {
@@ -733,17 +733,17 @@ public class Stg6 : StgBase {
     //SetNextTalk専用処理追加クラス
     protected override void setNextTalkOpt(string[] strArrArgs) {
 
-        switch((string)strArrArgs[0]) {
+        switch(strArrArgs[0]) {
         
           	case "44" :
 
                 //会話開始
-                if (((object[])strArrArgs)[1].ToString() == "8"){
+                if (strArrArgs[1].ToString() == "8"){
                 
                     goBg.transform.Find("saku").gameObject.SetActive(false);
                 }
                 //会話終了
-                if (((object[])strArrArgs)[1].ToString() == "40"){
+                if (strArrArgs[1].ToString() == "40"){
                 
                     goBg.transform.Find("saku").gameObject.SetActive(true);
                 }
@@ -754,12 +754,12 @@ public class Stg6 : StgBase {
             case "46" :
 
                 //会話開始
-                if (((object[])strArrArgs)[1].ToString() == "6"){
+                if (strArrArgs[1].ToString() == "6"){
                 
                     goBg.transform.Find("saku").gameObject.SetActive(false);
                 }
                 //会話終了
-                if (((object[])strArrArgs)[1].ToString() == "36"){
+                if (strArrArgs[1].ToString() == "36"){
                 
                 	goBg.transform.Find("saku").gameObject.SetActive(true);
             	}
@@ -768,12 +768,12 @@ public class Stg6 : StgBase {
 
 			case "48" :
                 //会話開始
-                if (((object[])strArrArgs)[1].ToString() == "8"){
+                if (strArrArgs[1].ToString() == "8"){
                 
                     goBg.transform.Find("saku").gameObject.SetActive(false);
                 }
                 //会話終了
-                if (((object[])strArrArgs)[1].ToString() == "40"){
+                if (strArrArgs[1].ToString() == "40"){
                 
                     goBg.transform.Find("saku").gameObject.SetActive(true);
             }
@@ -796,7 +796,7 @@ public class Stg6 : StgBase {
             return;
         }
 
-		switch (((object[])strArrArgs)[0].ToString()) {
+		switch (strArrArgs[0].ToString()) {
 
         case "water":
 
@@ -1497,7 +1497,7 @@ public class Stg6 : StgBase {
         //共通部分の状態管理
         MyMethod.setOffTag("ItemSelect");
 
-        switch("item" + ((object[])strArrArgs)[0].ToString()) {
+        switch("item" + strArrArgs[0].ToString()) {
 
 			case "item16" :
                     //水が乗っていたら
@@ -1523,7 +1523,7 @@ public class Stg6 : StgBase {
                         GC_GameManager.bItemSelect = false;
 
                         setItemTalkCommon("item17");
-                        GC_ItemManager.setZmItem("item"+17);
+                        GC_ItemManager.setZmItem("item17");
                         bItem17Get = true;
                     }
 
@@ -1554,7 +1554,7 @@ public class Stg6 : StgBase {
                     GC_GameManager.bItemSelect = false;
 
                     setItemTalkCommon("item17");
-                    GC_ItemManager.setZmItem("item"+17);
+                    GC_ItemManager.setZmItem("item17");
                     bItem17Get = true;
                 }
 
@@ -1599,7 +1599,7 @@ public class Stg6 : StgBase {
 		GameObject.Destroy(goQuestion);
         goQuestion = null;
 
-		switch ((string)strArrArgs [0]) { 
+		switch (strArrArgs [0]) { 
 
 		case "1" : 
 

@@ -125,8 +125,7 @@ public class Stg7 : StgBase {
 
     protected override void setEndTalkOption(string[] strArrArg) {
         this.StartCoroutine("scAutoFadeMoveTalk", strArrArg);
-        string left = strArrArg[0].ToString();
-        switch (left) {
+        switch (strArrArg[0].ToString()) {
             case "15": {
                 this.bEndFooterMenuLock = true;
                 GC_GameManager.goMask.SetActive(false);
@@ -410,8 +409,8 @@ public class Stg7 : StgBase {
     }
 
     protected override void setNextTalkOpt(string[] strArrArgs) {
-        string left = strArrArgs[0].ToString();
-        if (left == "32" || left == "48") {
+        string strTalkNum = strArrArgs[0].ToString();
+        if (strTalkNum == "32" || strTalkNum == "48") {
             if (strArrArgs[1].ToString() == "8") {
                 this.goBg.transform.Find("kansyu").gameObject.SetActive(true);
                 return;
@@ -421,7 +420,7 @@ public class Stg7 : StgBase {
                 this.goBg.transform.Find("kansyu").gameObject.SetActive(false);
                 return;
             }
-        } else if (left == "34" || left == "50") {
+        } else if (strTalkNum == "34" || strTalkNum == "50") {
             if (strArrArgs[1].ToString() == "2") {
                 this.goBg.transform.Find("kuwagatabiribiri").gameObject.SetActive(true);
                 return;
@@ -436,8 +435,8 @@ public class Stg7 : StgBase {
                 }
                 return;
             }
-        } else if (left != null) {
-            if (left == "38") {
+        } else if (strTalkNum != null) {
+            if (strTalkNum == "38") {
                 if (strArrArgs[1].ToString() == "1") {
                     UnityEngine.Object.Destroy(this.goStillEvent);
                     this.goStillEvent = null;
@@ -460,7 +459,7 @@ public class Stg7 : StgBase {
                     this.goStillEvent.transform.Find("gyakkou_4").gameObject.SetActive(true);
                     return;
                 }
-            } else if (left == "40") {
+            } else if (strTalkNum == "40") {
                 if (strArrArgs[1].ToString() == "8") {
                     this.goBg.transform.Find("kansyu").gameObject.SetActive(true);
                     return;
@@ -470,7 +469,7 @@ public class Stg7 : StgBase {
                     this.goBg.transform.Find("kansyu").gameObject.SetActive(false);
                     return;
                 }
-            } else if (left == "42") {
+            } else if (strTalkNum == "42") {
                 if (strArrArgs[1].ToString() == "2") {
                     this.goBg.transform.Find("kuwagatabiribiri").gameObject.SetActive(true);
                     return;
@@ -491,8 +490,7 @@ public class Stg7 : StgBase {
 
     protected override void setBgCollider(string[] strArrArgs) {
         if (!this.bTalkingFlg) {
-            string left = strArrArgs[0].ToString();
-            switch (left) {
+            switch (strArrArgs[0].ToString()) {
                 case "water": {
                     this.ctrlGetItem(new string[] {
                         "item14"
@@ -799,10 +797,9 @@ public class Stg7 : StgBase {
     }
 
     protected override void setItemTalkCommon(string strItemName) {
-        string left = strItemName;
-        if (left != null) {
-            if (!(left == "item18")) {
-                if (left == "item19") {
+        if (strItemName != null) {
+            if (!(strItemName == "item18")) {
+                if (strItemName == "item19") {
                     this.ctrlTalk(57, 0, false, true);
                 }
             } else {
@@ -899,10 +896,10 @@ public class Stg7 : StgBase {
     protected override void setItemGousei(string[] strArrArgs) {
         if (this.strSelectItemName != null && !(this.strSelectItemName == string.Empty)) {
             MyLib.MyMethod.setOffTag("ItemSelect");
-            string left = "item" + strArrArgs[0].ToString();
-            if (left != null) {
-                if (!(left == "item16")) {
-                    if (left == "item14") {
+            string strItemName = "item" + strArrArgs[0].ToString();
+            if (strItemName != null) {
+                if (!(strItemName == "item16")) {
+                    if (strItemName == "item14") {
                         if (this.strSelectItemName == "16") {
                             AudioManager.instance._Play("item");
                             MyLib.MyMethod.setDestroyTag("ItemIcon");
