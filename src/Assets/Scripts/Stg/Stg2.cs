@@ -12,7 +12,7 @@ public class Stg2 : StgBase
     private bool bFirstBisTalk;
     private bool bWireTalk;
     private bool bFirstKaiten;
-    private int iKitenCount;
+    private int iKaitenCount;
     private int iTetugousiCount;
     private bool bHideItem;
     private bool bHideItem2;
@@ -626,7 +626,7 @@ public class Stg2 : StgBase
     private IEnumerator scBisKaiten()
     {
         bBisKaiten = true;
-        iKitenCount++;
+        iKaitenCount++;
         GC_GameManager.goAllNotActive.SetActive(true);
         goZmBg.transform.Find("biscol/bis").gameObject.GetComponent<TweenRotation>().ResetToBeginning();
         goZmBg.transform.Find("biscol/bis").gameObject.GetComponent<TweenRotation>().enabled = true;
@@ -635,7 +635,7 @@ public class Stg2 : StgBase
 
         GC_GameManager.goAllNotActive.SetActive(false);
 
-        if (iKitenCount == 5)
+        if (iKaitenCount == 5)
         {
             ctrlGetItem(new string[] { "item1" });
         }

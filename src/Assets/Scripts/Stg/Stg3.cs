@@ -591,7 +591,7 @@ public class Stg3 : StgBase {
 		GC_GameManager.bItemSelect = false;
 	}
 
-	protected override void moveViewEndOption( int iNowBg) {}
+	protected override void moveViewEndOption( int iBgNo) {}
 
 	private IEnumerator scTimeLagTalk( int iTalkNo ){
 		yield return new WaitForSeconds( 2 );

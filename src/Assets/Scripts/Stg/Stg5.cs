@@ -93,8 +93,8 @@ public class Stg5 : StgBase
 
     protected override void setObjOpteBg8()
     {
-        string strKaidanFlg = PlayerPrefs.GetString("ArchiveItem");
-        if(PlayerPrefs.GetInt("EDKaihouShow")==1 && !bArchiveItem1b && strKaidanFlg.Substring(1, 1) == "0")
+        string strArchiveItem = PlayerPrefs.GetString("ArchiveItem");
+        if(PlayerPrefs.GetInt("EDKaihouShow")==1 && !bArchiveItem1b && strArchiveItem.Substring(1, 1) == "0")
         {
             goBg.transform.Find("kakusiItem").gameObject.SetActive(true);
         }

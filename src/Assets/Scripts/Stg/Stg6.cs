@@ -181,9 +181,9 @@ public class Stg6 : StgBase {
         }
 
         //秘密アイテムを見つけてたら
-        string ArchiveItemData = PlayerPrefs.GetString("ArchiveItem");
+        string strArchiveItem = PlayerPrefs.GetString("ArchiveItem");
 
-        if (PlayerPrefs.GetInt("EDKaihouShow") == 1 && bArchiveItem2b == false && ArchiveItemData.Substring(3,1) == "0") {
+        if (PlayerPrefs.GetInt("EDKaihouShow") == 1 && bArchiveItem2b == false && strArchiveItem.Substring(3,1) == "0") {
 
             goBg.transform.Find("kakusiItem").gameObject.SetActive(true);
         }

@@ -680,8 +680,8 @@ public class Stg7 : StgBase {
                     if (!this.bFuta1Open) {
                         this.goBg.transform.Find("syoukaykuro/futa1").gameObject.GetComponent<UISprite>().spriteName = "bg13_futa1_2";
                         this.bFuta1Open = true;
-                        string @string = UnityEngine.PlayerPrefs.GetString("ArchiveItem");
-                        if (UnityEngine.PlayerPrefs.GetInt("EDKaihouShow") == 1 && !this.bArchiveItem3b && @string.Substring(5, 1) == "0") {
+                        string strArchiveItem = UnityEngine.PlayerPrefs.GetString("ArchiveItem");
+                        if (UnityEngine.PlayerPrefs.GetInt("EDKaihouShow") == 1 && !this.bArchiveItem3b && strArchiveItem.Substring(5, 1) == "0") {
                             this.goBg.transform.Find("kakusiItem").gameObject.SetActive(true);
                             this.goBg.transform.Find("kakusiItem").gameObject.GetComponent<UISprite>().depth = 3;
                         }
