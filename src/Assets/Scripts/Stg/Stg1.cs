@@ -44,22 +44,22 @@ public class Stg1 : StgBase {
     protected override void setEndTalkOption(string[] strArrArg){
         StartCoroutine("scAutoFadeMoveTalk", strArrArg);
         switch (strArrArg[0].ToString()){
-            case "2": //clear
+            case "2":
                 bEndFooterMenuLock = true;
                 StartCoroutine("scKansyuChange");
                 break;
-            case "3": //clear
+            case "3":
                 bEndFooterMenuLock = true;
                 StartCoroutine("scGohanWaterPut");
                 if(goBg.transform.Find("kansyu").gameObject.activeSelf){
                     goBg.transform.Find("kansyu").gameObject.SetActive(false);
                 }
                 break;
-            case "4": //clear
+            case "4":
                 bEndFooterMenuLock = true;
                 StartCoroutine("scBloodEffect");
                 break;
-            case "5": //clear
+            case "5":
                 Destroy(goEffect);
                 goEffect = null;
                 bEndFooterMenuLock = true;
@@ -145,27 +145,27 @@ public class Stg1 : StgBase {
 
     protected override void setBgCollider(string[] strArrArgs){
         switch (strArrArgs[0].ToString()){
-            case "tetugousi": //clear
+            case "tetugousi":
                 AudioManager.instance._Play("button");
                 ctrlTalk(2,0,true,true);
                 break;
-            case "bed": //clear
+            case "bed":
                 AudioManager.instance._Play("button");
                 ctrlTalk(8,0,true,true);
                 break;
-            case "kagami": //clear
+            case "kagami":
                 AudioManager.instance._Play("button");
                 ctrlTalk(9,0,true ,true);
                 break;
-            case "mado": //clear
+            case "mado":
                 AudioManager.instance._Play("button");
                 ctrlTalk(10,0,true,true);
                 break;
-            case "benki": //clear
+            case "benki":
                 AudioManager.instance._Play("button");
                 ctrlTalk(11,0,true,true);
                 break;
-            case "moufu": //clear
+            case "moufu":
                 AudioManager.instance._Play("button");
                 ctrlTalk(12,0,true,true);
                 break;

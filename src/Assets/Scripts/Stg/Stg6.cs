@@ -137,10 +137,10 @@ public class Stg6 : StgBase {
         
         if (!bBg03Event)
         {
-            //初期是否する
+            //初期は非表示にする
             goBg.transform.Find("toBg06").gameObject.SetActive(false);
 
-            //初期是否する
+            //初期は非表示にする
             goBg.transform.Find("toBg05").gameObject.SetActive(false);
 
             //移動ボタンロック
@@ -787,7 +787,7 @@ public class Stg6 : StgBase {
         }
     }
 
-	//背景のcollider情報MISSION-------------------------------------------------------------
+	//背景のcollider情報-------------------------------------------------------------
 	protected override void setBgCollider(string[] strArrArgs) {
 
         //会話中に操作が出来ないように設定する (会話とuiが被っていた場合、設定すると)
@@ -847,7 +847,6 @@ public class Stg6 : StgBase {
 
         	break;
 
-        //MISSION--------------------------------------------------------
 		case "benki":
             //カギをはめ込める状態だったら
             if (bBukiInKey && !bItem4Get) {
@@ -1147,7 +1146,7 @@ public class Stg6 : StgBase {
                 ctrlTalk(53,0,true,true);
 
             }
-            //カギ开かず状態だったら
+            //カギ開かず状態だったら
             else if( !bOpenMizo) {
 
                 AudioManager.instance._Play("yuka");
@@ -1331,7 +1330,7 @@ public class Stg6 : StgBase {
         }
     }
 
-    //フッターボタンを状態別OnOver実装
+    //フッターボタンを状態別に表示
     protected override void setFooterBtnOn() {
 
 
