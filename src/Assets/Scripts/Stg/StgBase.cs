@@ -2831,7 +2831,7 @@ public class StgBase : MonoBehaviour
 		{
 			if( fPower.ToString().Length > 4)
 			{
-				fPower = (float)System.Math.Round (fPower, 4);
+				fPower = setValueRounding(fPower);
 				GC_GameManager.goEXP.GetComponent<UISprite>().fillAmount = fPower;
 			}
 		
